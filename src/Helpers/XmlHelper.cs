@@ -27,7 +27,7 @@ namespace Renrizo.Catalog.EltaNo.Helpers
         /// Resolves any prefixes in childElementName through xmlNamespaceManager, so a path such as
         /// p:Name can be matched.
         /// </summary>
-        public static string XmlInnerText(XmlNode parentNode, string childElementName, XmlNamespaceManager xmlNamespaceManager, string nspace) 
+        public static string XmlInnerText(this XmlNode parentNode, string childElementName, XmlNamespaceManager xmlNamespaceManager, string nspace) 
        {
             string result = String.Empty;
             XmlNode node = parentNode.SelectSingleNode(childElementName,xmlNamespaceManager);

@@ -48,7 +48,7 @@ namespace Renrizo.Catalog.EltaNo.Model {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Account Number.
+        ///   Looks up a localized string similar to AccountNumber.
         /// </summary>
         public static string AccountNumberStr {
             get {
@@ -309,7 +309,7 @@ namespace Renrizo.Catalog.EltaNo.Model {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Ordered As.
+        ///   Looks up a localized string similar to OrderedAs.
         /// </summary>
         public static string OrderedAsNumberStr {
             get {
@@ -597,7 +597,7 @@ namespace Renrizo.Catalog.EltaNo.Model {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Parts/PartPriceAvailability.
+        ///   Looks up a localized string similar to PartPriceAvailability.
         /// </summary>
         public static string XmlPartPriceAvailabilityStr {
             get {

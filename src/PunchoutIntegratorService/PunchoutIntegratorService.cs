@@ -453,4 +453,298 @@ namespace Renrizo.Catalog.EltaNo.PunchoutIntegratorService {
             return retVal.status;
         }
     }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://shopmanagement.datatypes.ml.zalvero.com")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.2022")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class property {
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://shopmanagement.datatypes.ml.zalvero.com")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.2022")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class contact {
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://shopmanagement.datatypes.ml.zalvero.com")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.2022")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class codeType {
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://shopmanagement.datatypes.ml.zalvero.com")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.2022")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class lineItem : object, System.ComponentModel.INotifyPropertyChanged {
+        private string partNumberField;
+        private string zalveRoSkuNumberField;
+        private string orderedAsNumberField;
+        private string qtyRequestedField;
+        private string partDescriptionField;
+        private string brandOrManufacturerField;
+        private float customerPriceField;
+        private float listPriceField;
+        private float corePriceField;
+        private sbyte flagField;
+        private InventoryBalance[] userAreaField;
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string partNumber {
+            get {
+                return this.partNumberField;
+            }
+            set {
+                this.partNumberField = value;
+                this.RaisePropertyChanged("partNumber");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string ZALVEROSkuNumber {
+            get {
+                return this.zalveRoSkuNumberField;
+            }
+            set {
+                this.zalveRoSkuNumberField = value;
+                this.RaisePropertyChanged("ZALVEROSkuNumber");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string orderedAsNumber {
+            get {
+                return this.orderedAsNumberField;
+            }
+            set {
+                this.orderedAsNumberField = value;
+                this.RaisePropertyChanged("orderedAsNumber");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string qtyRequested {
+            get {
+                return this.qtyRequestedField;
+            }
+            set {
+                this.qtyRequestedField = value;
+                this.RaisePropertyChanged("qtyRequested");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string partDescription {
+            get {
+                return this.partDescriptionField;
+            }
+            set {
+                this.partDescriptionField = value;
+                this.RaisePropertyChanged("partDescription");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string brandOrManufacturer {
+            get {
+                return this.brandOrManufacturerField;
+            }
+            set {
+                this.brandOrManufacturerField = value;
+                this.RaisePropertyChanged("brandOrManufacturer");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public float customerPrice {
+            get {
+                return this.customerPriceField;
+            }
+            set {
+                this.customerPriceField = value;
+                this.RaisePropertyChanged("customerPrice");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public float listPrice {
+            get {
+                return this.listPriceField;
+            }
+            set {
+                this.listPriceField = value;
+                this.RaisePropertyChanged("listPrice");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public float corePrice {
+            get {
+                return this.corePriceField;
+            }
+            set {
+                this.corePriceField = value;
+                this.RaisePropertyChanged("corePrice");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public sbyte flag {
+            get {
+                return this.flagField;
+            }
+            set {
+                this.flagField = value;
+                this.RaisePropertyChanged("flag");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute("userArea", Order=10)]
+        public InventoryBalance[] userArea {
+            get {
+                return this.userAreaField;
+            }
+            set {
+                this.userAreaField = value;
+                this.RaisePropertyChanged("userArea");
+            }
+        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://shopmanagement.datatypes.ml.zalvero.com")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.2022")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class lineItemDetail : object, System.ComponentModel.INotifyPropertyChanged {
+        private lineItemCoreAtt lineItemCoreAttField;
+        private string brandOrManufacturerField;
+        private string partDescriptionField;
+        private string plantShippedFromField;
+        private float customerPriceField;
+        private float listPriceField;
+        private float corePriceField;
+        private sbyte flagField;
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public lineItemCoreAtt lineItemCoreAtt {
+            get {
+                return this.lineItemCoreAttField;
+            }
+            set {
+                this.lineItemCoreAttField = value;
+                this.RaisePropertyChanged("lineItemCoreAtt");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string brandOrManufacturer {
+            get {
+                return this.brandOrManufacturerField;
+            }
+            set {
+                this.brandOrManufacturerField = value;
+                this.RaisePropertyChanged("brandOrManufacturer");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string partDescription {
+            get {
+                return this.partDescriptionField;
+            }
+            set {
+                this.partDescriptionField = value;
+                this.RaisePropertyChanged("partDescription");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string plantShippedFrom {
+            get {
+                return this.plantShippedFromField;
+            }
+            set {
+                this.plantShippedFromField = value;
+                this.RaisePropertyChanged("plantShippedFrom");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public float customerPrice {
+            get {
+                return this.customerPriceField;
+            }
+            set {
+                this.customerPriceField = value;
+                this.RaisePropertyChanged("customerPrice");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public float listPrice {
+            get {
+                return this.listPriceField;
+            }
+            set {
+                this.listPriceField = value;
+                this.RaisePropertyChanged("listPrice");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public float corePrice {
+            get {
+                return this.corePriceField;
+            }
+            set {
+                this.corePriceField = value;
+                this.RaisePropertyChanged("corePrice");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public sbyte flag {
+            get {
+                return this.flagField;
+            }
+            set {
+                this.flagField = value;
+                this.RaisePropertyChanged("flag");
+            }
+        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://shopmanagement.datatypes.ml.zalvero.com")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.2022")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class InventoryBalance : object, System.ComponentModel.INotifyPropertyChanged {
+        private string branchField;
+        private string availableQuantityField;
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string branch {
+            get {
+                return this.branchField;
+            }
+            set {
+                this.branchField = value;
+                this.RaisePropertyChanged("branch");
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string availableQuantity {
+            get {
+                return this.availableQuantityField;
+            }
+            set {
+                this.availableQuantityField = value;
+                this.RaisePropertyChanged("availableQuantity");
+            }
+        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
 }

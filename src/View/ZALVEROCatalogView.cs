@@ -616,7 +616,7 @@ namespace Renrizo.Catalog.EltaNo.View
             switch (currentView)
             {
                 // Leaving the catalog: the cart page is shown and the button offers the way back.
-                case ViewTypes.WebBrowser:
+                case ViewTypes.Catalog:
                     buttonSwitchView.Text = "&Back to Catalog";
                     tabControlContainer.SelectedIndex = 1;
                     break;

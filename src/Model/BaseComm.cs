@@ -1,0 +1,61 @@
+/*
+ * Base of the classes that talk to the distributor's shop-management web service. The service's
+ * base address is read from the host's config file (appSettings key ZALVEROServiceAddress), and
+ * GetZALVEROPunchoutService builds a proxy over basic HTTP to it, with every timeout taken from
+ * ZALVEROWebTimeoutValue in milliseconds and a MessageBehavior that signs each request with the
+ * given login and password. A handler given to it receives each reply before the proxy does.
+ */
+namespace Renrizo.Catalog.EltaNo.Model
+{
+    using System;
+    using System.Configuration;
+    using System.ServiceModel;
+    using Renrizo.Catalog.EltaNo.Helpers;
+    using Renrizo.Catalog.EltaNo.PunchoutIntegratorService;
+
+    /// <summary>
+    /// Provides the proxy to ZALVERO's web service.
+    /// </summary>
+    internal class BaseComm
+    {
+        /// <summary>
+        /// The appSettings key of the host's config file that holds the service's base address.
+        /// </summary>
+        internal const string ServiceAddressKey = "ZALVEROServiceAddress";
+
+        /// <summary>
+        /// Gets or sets the proxy of the last call.
+        /// </summary>
+        protected MCShopManagementPortTypeClient PunchoutIntegratorService { get; set; }
+
+        /// <summary>
+        /// Gets the service's base address from the host's config file.
+        /// </summary>
+        protected static string ServiceAddress
+        {
+            get { return ConfigurationManager.AppSettings[ServiceAddressKey]; }
+        }
+
+        /// <summary>
+        /// Gets a proxy to ZALVERO's web service.
+        /// </summary>
+        /// <param name="login">The login sent in the security header.</param>
+        /// <param name="password">The password sent in the security header.</param>
+        /// <param name="handler">Receives each reply; null leaves the reply to the proxy.</param>
+        /// <returns>A <see cref="MCShopManagementPortTypeClient"/></returns>
+        protected static MCShopManagementPortTypeClient GetZALVEROPunchoutService(string login, string password, EventHandler<MessageInspectorArgs> handler)
+        {
+            var timeout = TimeSpan.FromMilliseconds(int.Parse(ZALVEROCommsResource.ZALVEROWebTimeoutValue));
+            var binding = new BasicHttpBinding { OpenTimeout = timeout, SendTimeout = timeout, ReceiveTimeout = timeout, CloseTimeout = timeout };
+            var client = new MCShopManagementPortTypeClient(binding, new EndpointAddress(ServiceAddress));
+            var behavior = new MessageBehavior(login, password);
+            if (handler != null)
+            {
+                behavior.MessageInspector.OnMessageInspected += handler;
+            }
+
+            client.Endpoint.Behaviors.Add(behavior);
+            return client;
+        }
+    }
+}
