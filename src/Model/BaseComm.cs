@@ -4,12 +4,15 @@
  * GetZALVEROPunchoutService builds a proxy over basic HTTP to it, with every timeout taken from
  * ZALVEROWebTimeoutValue in milliseconds and a MessageBehavior that signs each request with the
  * given login and password. A handler given to it receives each reply before the proxy does.
+ * Under Mono the binding also holds a MonoReplyBindingElement, so that replies and faults reach
+ * the handler and the proxy there as they do under .NET.
  */
 namespace Renrizo.Catalog.EltaNo.Model
 {
     using System;
     using System.Configuration;
     using System.ServiceModel;
+    using System.ServiceModel.Channels;
     using Renrizo.Catalog.EltaNo.Helpers;
     using Renrizo.Catalog.EltaNo.PunchoutIntegratorService;
 
@@ -46,9 +49,19 @@ namespace Renrizo.Catalog.EltaNo.Model
         protected static MCShopManagementPortTypeClient GetZALVEROPunchoutService(string login, string password, EventHandler<MessageInspectorArgs> handler)
         {
             var timeout = TimeSpan.FromMilliseconds(int.Parse(ZALVEROCommsResource.ZALVEROWebTimeoutValue));
-            var binding = new BasicHttpBinding { OpenTimeout = timeout, SendTimeout = timeout, ReceiveTimeout = timeout, CloseTimeout = timeout };
-            var client = new MCShopManagementPortTypeClient(binding, new EndpointAddress(ServiceAddress));
             var behavior = new MessageBehavior(login, password);
+            Binding binding = new BasicHttpBinding();
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono's client throws on a fault before the inspector sees it and reads reply
+                // members in another namespace; see MonoReplyBindingElement.
+                var elements = binding.CreateBindingElements();
+                elements.Insert(0, new MonoReplyBindingElement(behavior.MessageInspector));
+                binding = new CustomBinding(elements);
+            }
+
+            binding.OpenTimeout = binding.SendTimeout = binding.ReceiveTimeout = binding.CloseTimeout = timeout;
+            var client = new MCShopManagementPortTypeClient(binding, new EndpointAddress(ServiceAddress));
             if (handler != null)
             {
                 behavior.MessageInspector.OnMessageInspected += handler;

@@ -112,8 +112,11 @@ namespace Renrizo.Catalog.EltaNo.Model
         {
             var xmlMessageDoc = new System.Xml.XmlDocument();
             // Only the SOAP body is loaded: GetReaderAtBodyContents starts past the envelope and
-            // ReadSubtree confines the reader to the current element.
-            xmlMessageDoc.Load(e.Message.GetReaderAtBodyContents().ReadSubtree());
+            // ReadSubtree confines the reader to the current element. Under Mono the reader of a
+            // rebuilt fault starts before that element, so it is moved onto it first.
+            var bodyReader = e.Message.GetReaderAtBodyContents();
+            bodyReader.MoveToContent();
+            xmlMessageDoc.Load(bodyReader.ReadSubtree());
             // GetElementsByTagName matches the qualified name, so only elements written with the
             // upd1 prefix are found; the same elements under another prefix would give an empty
             // list and leave every part not found.
@@ -134,7 +137,9 @@ namespace Renrizo.Catalog.EltaNo.Model
         private static void OnOrderResponseReceived(MessageInspectorArgs e, IOrder orderPartsList)
         {
             var xmlMessageDoc = new System.Xml.XmlDocument();
-            xmlMessageDoc.Load(e.Message.GetReaderAtBodyContents().ReadSubtree());
+            var bodyReader = e.Message.GetReaderAtBodyContents();
+            bodyReader.MoveToContent();
+            xmlMessageDoc.Load(bodyReader.ReadSubtree());
 
             // Line results and the order number are found by separate element names, both looked
             // up with the upd1 prefix.
