@@ -2,6 +2,7 @@
  * The grid column whose cells are DataGridViewProductCell, so a column bound to a part item draws
  * its part number and description.
  */
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Renrizo.Catalog.EltaNo.View
@@ -16,6 +17,11 @@ namespace Renrizo.Catalog.EltaNo.View
         /// </summary>
         public DataGridViewProductColumn() : base(new DataGridViewProductCell())
         {
+            // The cell draws its own text. Mono's base cell also paints the formatted text, from
+            // the cell's own style, which it does not create itself; the style is made here, its
+            // text colours transparent, so that only the cell's drawing shows, as under .NET.
+            CellTemplate.Style.ForeColor = Color.Transparent;
+            CellTemplate.Style.SelectionForeColor = Color.Transparent;
         }
     }
 }
