@@ -6,6 +6,7 @@
  */
 namespace Renrizo.Catalog.EltaNo.Tests
 {
+    using System;
     using System.Linq;
     using System.Net;
     using System.Reflection;
@@ -18,6 +19,15 @@ namespace Renrizo.Catalog.EltaNo.Tests
 
     public class CatalogShoppingTests
     {
+        public CatalogShoppingTests()
+        {
+            // Mono's null web browser engine is switched off when an earlier browser is finalized,
+            // even after a new browser has switched it on, and the new one's navigation then
+            // fails; the browsers of earlier tests' dialogs are finalized first.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
         [Fact]
         public void HandedOverPartsGoIntoTheCart()
         {
