@@ -24,7 +24,7 @@ namespace Renrizo.Catalog.EltaNo.Model
         /// <summary>
         /// The appSettings key of the host's config file that holds the service's base address.
         /// </summary>
-        internal const string ServiceAddressKey = "ZALVEROServiceAddress";
+        private const string ServiceAddressKey = "ZALVEROServiceAddress";
 
         /// <summary>
         /// Gets or sets the proxy of the last call.

@@ -62,9 +62,21 @@ namespace Renrizo.Catalog.EltaNo.Model
             Append(url, ZALVEROCommsResource.ZALVEROUrlVendorStoreId, qualifier.AccountNumber);
             Append(url, ZALVEROCommsResource.ZALVEROUrlVehYearStr, vehicle.Year > 0 ? vehicle.Year.ToString() : null);
             Append(url, ZALVEROCommsResource.ZALVEROUrlVehTypeID, zalveroVehicle.TypeId);
-            Append(url, string.IsNullOrEmpty(zalveroVehicle.MakeId) ? ZALVEROCommsResource.ZALVEROUrlVehMakeStr : ZALVEROCommsResource.ZALVEROUrlVehMakeID, zalveroVehicle.MakeId ?? zalveroVehicle.Make);
-            Append(url, string.IsNullOrEmpty(zalveroVehicle.ModelId) ? ZALVEROCommsResource.ZALVEROUrlVehModelStr : ZALVEROCommsResource.ZALVEROUrlVehModelID, zalveroVehicle.ModelId ?? zalveroVehicle.Model);
-            Append(url, string.IsNullOrEmpty(zalveroVehicle.EngineId) ? ZALVEROCommsResource.ZALVEROUrlVehEngineStr : ZALVEROCommsResource.ZALVEROUrlVehEngineID, zalveroVehicle.EngineId ?? zalveroVehicle.Engine);
+            if (!Append(url, ZALVEROCommsResource.ZALVEROUrlVehMakeID, zalveroVehicle.MakeId))
+            {
+                Append(url, ZALVEROCommsResource.ZALVEROUrlVehMakeStr, zalveroVehicle.Make);
+            }
+
+            if (!Append(url, ZALVEROCommsResource.ZALVEROUrlVehModelID, zalveroVehicle.ModelId))
+            {
+                Append(url, ZALVEROCommsResource.ZALVEROUrlVehModelStr, zalveroVehicle.Model);
+            }
+
+            if (!Append(url, ZALVEROCommsResource.ZALVEROUrlVehEngineID, zalveroVehicle.EngineId))
+            {
+                Append(url, ZALVEROCommsResource.ZALVEROUrlVehEngineStr, zalveroVehicle.Engine);
+            }
+
             Append(url, ZALVEROCommsResource.ZALVEROUrlVehBodyStr, zalveroVehicle.Body);
             Append(url, ZALVEROCommsResource.ZALVEROUrlVehBreakStr, zalveroVehicle.Brake);
             Append(url, ZALVEROCommsResource.ZALVEROUrlVehDriveTypeStr, zalveroVehicle.DriveType);
@@ -86,12 +98,16 @@ namespace Renrizo.Catalog.EltaNo.Model
         /// <summary>
         /// Adds a field through its format when it is known.
         /// </summary>
-        private static void Append(StringBuilder url, string format, string value)
+        /// <returns>True when the field was added.</returns>
+        private static bool Append(StringBuilder url, string format, string value)
         {
-            if (!string.IsNullOrEmpty(value))
+            if (string.IsNullOrEmpty(value))
             {
-                url.AppendFormat(format, Escape(value));
+                return false;
             }
+
+            url.AppendFormat(format, Escape(value));
+            return true;
         }
 
         private static string Escape(string value)

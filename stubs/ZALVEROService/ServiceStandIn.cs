@@ -16,7 +16,6 @@ namespace ZALVEROService
     using System;
     using System.Collections.Specialized;
     using System.Globalization;
-    using System.IO;
     using System.Linq;
     using System.Net;
     using System.Text;
