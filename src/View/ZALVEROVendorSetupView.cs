@@ -27,9 +27,9 @@ namespace Renrizo.Catalog.EltaNo.View
         {
             txtLoginId = new TextBox { Name = "txtLoginId", Location = new Point(100, 12), Width = 200 };
             txtPassword = new TextBox { Name = "txtPassword", Location = new Point(100, 40), Width = 200, UseSystemPasswordChar = true };
-            lblError = new Label { Name = "lblError", Location = new Point(12, 68), Size = new Size(290, 40), ForeColor = Color.Red, Visible = false };
-            var btnOk = new Button { Name = "btnOk", Text = "&OK", Location = new Point(144, 112) };
-            var btnCancel = new Button { Name = "btnCancel", Text = "&Cancel", Location = new Point(225, 112), DialogResult = DialogResult.Cancel };
+            lblError = new Label { Name = "lblError", Location = new Point(12, 68), Size = new Size(290, 56), ForeColor = Color.Red, Visible = false };
+            var btnOk = new Button { Name = "btnOk", Text = "&OK", Location = new Point(144, 128) };
+            var btnCancel = new Button { Name = "btnCancel", Text = "&Cancel", Location = new Point(225, 128), DialogResult = DialogResult.Cancel };
             btnOk.Click += BtnOkClick;
             Controls.AddRange(new Control[]
             {
@@ -40,7 +40,7 @@ namespace Renrizo.Catalog.EltaNo.View
             });
             AcceptButton = btnOk;
             CancelButton = btnCancel;
-            ClientSize = new Size(314, 146);
+            ClientSize = new Size(314, 162);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
