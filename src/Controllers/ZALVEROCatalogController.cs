@@ -115,12 +115,12 @@ namespace Renrizo.Catalog.EltaNo.Controllers
                 {
                     // Entries under the page's mainNav element whose text starts with MechanicNet
                     // are blanked out, except those whose inner HTML is exactly that word, so bare
-                    // text items stay.
+                    // text items stay; entries with no text, such as image-only links, stay too.
                     var element = (browser).Document.GetElementById("mainNav");
                     if (element != null)
                     {
                         foreach (HtmlElement li in element.All)
-                            if (li.InnerText.StartsWith("MechanicNet") && li.InnerHtml != "MechanicNet")
+                            if (li.InnerText != null && li.InnerText.StartsWith("MechanicNet") && li.InnerHtml != "MechanicNet")
                             {
                                 li.OuterHtml = "";
                             }

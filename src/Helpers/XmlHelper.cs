@@ -7,6 +7,7 @@
 namespace Renrizo.Catalog.EltaNo.Helpers
 {
 	using System;
+    using System.Globalization;
     using System.Xml;
     using System.Xml.XPath;
 
@@ -50,8 +51,9 @@ namespace Renrizo.Catalog.EltaNo.Helpers
         }
 
         /// <summary>
-        /// A missing node and text that does not parse in the current culture both give 0, because
-        /// TryParse leaves r at zero on failure; " 12.50 " gives 12.50.
+        /// The text is read with a dot decimal whatever the current culture. A missing node and
+        /// text that does not parse both give 0, because TryParse leaves r at zero on failure;
+        /// " 12.50 " gives 12.50.
         /// </summary>
         public static decimal XmlInnerDecimal(XmlNode parentNode, string childElementName)
         {
@@ -62,7 +64,7 @@ namespace Renrizo.Catalog.EltaNo.Helpers
                 result = node.InnerText.Trim();
             }
             decimal r;
-            Decimal.TryParse(result, out r);
+            Decimal.TryParse(result, NumberStyles.Number, CultureInfo.InvariantCulture, out r);
             return r;
         }
 

@@ -13,6 +13,7 @@ namespace Renrizo.Catalog.EltaNo.Model
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using Renrizo.Catalog.Framework.Common;
     using Renrizo.Catalog.Framework.Interfaces;
@@ -578,10 +579,9 @@ namespace Renrizo.Catalog.EltaNo.Model
         private static float GetPrice(string price)
         {
             float value;
-            // Dollar signs are removed before parsing with the current culture; e.g. "$12.50"
-            // gives 12.5 where the decimal separator is a dot, while empty or unreadable text
-            // gives 0.
-            if (!string.IsNullOrEmpty(price) && float.TryParse(price.Replace("$", string.Empty), out value))
+            // Dollar signs are removed before parsing the service's dot-decimal text whatever the
+            // current culture; e.g. "$12.50" gives 12.5, while empty or unreadable text gives 0.
+            if (!string.IsNullOrEmpty(price) && float.TryParse(price.Replace("$", string.Empty), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
             {
                 return value;
             }

@@ -88,6 +88,12 @@ namespace Renrizo.Catalog.EltaNo.View
         private void DrawCell(Graphics grphcs, ZALVEROPartItem product, Rectangle cellBnds, bool display)
         {
             InitializeDrawCell(grphcs, cellBnds, display);
+            // A cell with no part, such as an unset cell, draws nothing and keeps the starting height.
+            if (product == null)
+            {
+                return;
+            }
+
             // The part number goes through Write, which neither adds to height nor moves the
             // bounds, so the description is drawn from the same top-left corner and relies on its
             // leading spaces to start after the bold number; only the description's measured
@@ -258,7 +264,7 @@ namespace Renrizo.Catalog.EltaNo.View
 
             PaintBorder(grphcs, clipBounds, cellBnds, cellStyle, advancedBorderStyle);
             // Same layout as sizing but with drawing on; a value of another type throws
-            // InvalidCastException here, and null throws once DrawCell reads its properties.
+            // InvalidCastException here, and null draws no text.
             DrawCell(grphcs, (ZALVEROPartItem)formattedValue, cellBnds, true);
         }
 

@@ -675,7 +675,10 @@ namespace Renrizo.Catalog.EltaNo.View
             Color cellColor = cell != null && cell.RowIndex == e.RowIndex ? e.InheritedRowStyle.SelectionBackColor : e.InheritedRowStyle.BackColor;
 
             // Fill the row bounds with background color.
-            e.Graphics.FillRectangle(new SolidBrush(cellColor), e.RowBounds);
+            using (var brush = new SolidBrush(cellColor))
+            {
+                e.Graphics.FillRectangle(brush, e.RowBounds);
+            }
 
             // Request GridView to paint regular stuff except background.
             e.PaintParts = 

@@ -123,6 +123,36 @@ namespace Renrizo.Catalog.EltaNo.Tests
             Assert.True(open);
         }
 
+        [Fact]
+        public void HandedOverPricesAndQuantitiesReadTheSameInACommaDecimalCulture()
+        {
+            var vendor = StandIn.Vendor();
+            var vehicle = new Vehicle { Year = 2012, Make = "Ford", Model = "Focus" };
+            var handOver = PageHandOver(new ZALVEROComms().SetZALVEROWebBrowserUrl(vendor, vehicle), "1.5");
+            var cart = new Cart();
+
+            Ui.InCommaDecimalCulture(() => Ui.Drive<ZALVEROCatalogView>(
+                () => new ZALVEROCatalogInfo().GetCatalog(vendor, vehicle, new HostData()).GoShopping(cart),
+                view => view.OnCopyToWO(handOver)));
+
+            Assert.Equal(1.5m, cart.Parts[0].Quantity);
+            Assert.Equal(54.99m, cart.Parts[0].UnitList);
+        }
+
+        [Fact]
+        public void ProductCellWithNoPartSizesAndPaintsBlank()
+        {
+            using (var grid = new DataGridView { Size = new System.Drawing.Size(200, 100) })
+            using (var bitmap = new System.Drawing.Bitmap(200, 100))
+            {
+                grid.Columns.Add(new DataGridViewProductColumn());
+                grid.Rows.Add();
+
+                Assert.Equal(2, grid.Rows[0].Cells[0].PreferredSize.Height);
+                grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 200, 100));
+            }
+        }
+
         /// <summary>
         /// Fetches the punch-out page and makes the xml its Transfer script hands over, with the
         /// given quantity text for each listed part in turn; null leaves the quantity out.

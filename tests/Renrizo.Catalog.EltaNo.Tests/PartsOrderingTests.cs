@@ -69,6 +69,25 @@ namespace Renrizo.Catalog.EltaNo.Tests
         }
 
         [Fact]
+        public void DotDecimalPricesReadTheSameInACommaDecimalCulture()
+        {
+            var priceCheck = new PriceCheck();
+            var checkedPart = new PriceCheckPart { PartNumber = "BP1010", QuantityRequested = 1 };
+            priceCheck.Parts.Add(checkedPart);
+            var order = new Order();
+            order.Parts.Add(new OrderPart { PartNumber = "BP1010", QuantityRequested = 1 });
+
+            Ui.InCommaDecimalCulture(() =>
+            {
+                Catalog(StandIn.Vendor()).PriceCheck(priceCheck);
+                Catalog(StandIn.Vendor()).OrderParts(order);
+            });
+
+            Assert.Equal(54.99m, checkedPart.Locations[0].UnitList);
+            Assert.Equal(41.25m, order.Parts[0].UnitCost);
+        }
+
+        [Fact]
         public void OrderLinesAreNumberedByTens()
         {
             var order = new Order();

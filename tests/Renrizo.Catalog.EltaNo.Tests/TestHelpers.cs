@@ -1,11 +1,13 @@
 /*
- * Test helpers: the ZALVERO stand-in started on the loopback address of the tests' config, and a
- * driver that works a modal dialog from a timer while the code under test shows it.
+ * Test helpers: the ZALVERO stand-in started on the loopback address of the tests' config, a
+ * driver that works a modal dialog from a timer while the code under test shows it, and a run in
+ * a comma-decimal culture.
  */
 namespace Renrizo.Catalog.EltaNo.Tests
 {
     using System;
     using System.Configuration;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
@@ -45,6 +47,25 @@ namespace Renrizo.Catalog.EltaNo.Tests
 
     internal static class Ui
     {
+        /// <summary>
+        /// Runs the action with German number formats (comma decimal, dot group) on this thread
+        /// and on threads it starts.
+        /// </summary>
+        public static void InCommaDecimalCulture(Action action)
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+        }
+
         /// <summary>
         /// Runs show, and the steps on the first visible form of type T once it shows; a form
         /// the steps leave open is closed. What the steps throw is thrown after show returns.
