@@ -95,7 +95,7 @@ namespace Renrizo.Catalog.EltaNo.Controllers
             catalogShellView.TransferClicked += BtnTransferClick;
             catalogShellView.PartsListRemoveEvent += ZALVEROPartsListboxRemoveClickedEvent;
             catalogShellView.SwitchViewClicked += CatalogShellViewSwitchViewClicked;
-            catalogShellView.DocumentCompletedEvent += WebBrowserEltaNoDocumentCompleted1;
+            catalogShellView.DocumentCompletedEvent += WebBrowserEltaNoDocumentCompleted;
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Renrizo.Catalog.EltaNo.Controllers
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void WebBrowserEltaNoDocumentCompleted1(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void WebBrowserEltaNoDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             // The browser can refuse access to the page's document; that exception is swallowed,
             // and the page is then shown unchanged.

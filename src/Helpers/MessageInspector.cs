@@ -69,15 +69,15 @@ namespace Renrizo.Catalog.EltaNo.Helpers
                 var element = XElement.Parse(string.Format("{0}", replyMessage)); 
                 
                 // Collect Error Information
-                IEnumerable<XElement> queryStringUapi = element.DescendantsAndSelf();
+                IEnumerable<XElement> faultElements = element.DescendantsAndSelf();
 
                 XElement faultString = null;
                 XElement faultCode = null;
 
                 //There is some Fault information
-                if (queryStringUapi.Count() > 0)
+                if (faultElements.Count() > 0)
                 {
-                    foreach (XElement item in queryStringUapi)
+                    foreach (XElement item in faultElements)
                     {
                         // XName text includes the namespace in braces, and the test is a lowercase
                         // substring match, so any element whose name contains faultstring or

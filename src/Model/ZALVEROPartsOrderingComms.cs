@@ -144,12 +144,12 @@ namespace Renrizo.Catalog.EltaNo.Model
 
             // Line results and the order number are found by separate element names, both looked
             // up with the upd1 prefix.
-            System.Xml.XmlNodeList partOrdereNodeList = xmlMessageDoc.GetElementsByTagName(string.Format("{0}:{1}", new object[] { "upd1", ZALVEROCommsResource.XmlPartOrderOutStr }));
+            System.Xml.XmlNodeList partOrderNodeList = xmlMessageDoc.GetElementsByTagName(string.Format("{0}:{1}", new object[] { "upd1", ZALVEROCommsResource.XmlPartOrderOutStr }));
             System.Xml.XmlNodeList transactionIdNodeList = xmlMessageDoc.GetElementsByTagName(string.Format("{0}:{1}", new object[] { "upd1", ZALVEROCommsResource.XmlZALVEROOrderNumberStr }));
 
             // An IList<lineItemDetail> sends TraverseNodes down its order branch.
             var lineItemDetails = new List<lineItemDetail>() as IList<lineItemDetail>;
-            TraverseNodes(partOrdereNodeList, xmlMessageDoc.NameTable, "upd1", lineItemDetails);
+            TraverseNodes(partOrderNodeList, xmlMessageDoc.NameTable, "upd1", lineItemDetails);
 
             InsertPartOrderingInfoIntoPartsList(orderPartsList, lineItemDetails.ToArray());
 
@@ -398,10 +398,10 @@ namespace Renrizo.Catalog.EltaNo.Model
             // The branch is chosen from the runtime type of the list: an IList<lineItem> means
             // price-check lines with branch stock, and anything else is treated as an
             // IList<lineItemDetail>.
-            var isValid = lineItems is IList<lineItem>;
+            var isPriceCheck = lineItems is IList<lineItem>;
             foreach (System.Xml.XmlNode node in nodes)
             {
-                if (isValid)
+                if (isPriceCheck)
                 {
                     var lineItem = GetLineItem(node, nspace, nsManager);
                     // Branch stock rows are the node's direct upd1 user-area children; their
