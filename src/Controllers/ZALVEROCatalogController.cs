@@ -111,12 +111,12 @@ namespace Renrizo.Catalog.EltaNo.Controllers
             try
             {
                 var browser = sender as WebBrowser;
-                if (browser != null && (browser).Document != null)
+                if (browser != null && browser.Document != null)
                 {
                     // Entries under the page's mainNav element whose text starts with MechanicNet
                     // are blanked out, except those whose inner HTML is exactly that word, so bare
                     // text items stay; entries with no text, such as image-only links, stay too.
-                    var element = (browser).Document.GetElementById("mainNav");
+                    var element = browser.Document.GetElementById("mainNav");
                     if (element != null)
                     {
                         foreach (HtmlElement li in element.All)

@@ -66,7 +66,7 @@ namespace Renrizo.Catalog.EltaNo.Helpers
             {
                 // Parses the fault's XML text into an element tree so every element, including the
                 // root, can be searched by name.
-                var element = XElement.Parse(string.Format("{0}", replyMessage)); 
+                var element = XElement.Parse(replyMessage.ToString()); 
                 
                 // Collect Error Information
                 IEnumerable<XElement> faultElements = element.DescendantsAndSelf();

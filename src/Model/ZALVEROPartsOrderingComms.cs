@@ -122,8 +122,8 @@ namespace Renrizo.Catalog.EltaNo.Model
             // upd1 prefix are found; the same elements under another prefix would give an empty
             // list and leave every part not found.
             System.Xml.XmlNodeList xmlNodeList = xmlMessageDoc.GetElementsByTagName(string.Format("{0}:{1}", new object[] { "upd1", ZALVEROCommsResource.XmlPartPriceAvailabilityStr }));
-            // Typed as IList<lineItem> so TraverseNodes takes its price-check branch.
-            var lineItems = new List<lineItem>() as IList<lineItem>;
+            // A list of lineItem sends TraverseNodes down its price-check branch.
+            var lineItems = new List<lineItem>();
             // The document's own name table is passed so the namespace manager built inside shares
             // its atomized names.
             TraverseNodes(xmlNodeList, xmlMessageDoc.NameTable, "upd1", lineItems);
@@ -147,8 +147,8 @@ namespace Renrizo.Catalog.EltaNo.Model
             System.Xml.XmlNodeList partOrderNodeList = xmlMessageDoc.GetElementsByTagName(string.Format("{0}:{1}", new object[] { "upd1", ZALVEROCommsResource.XmlPartOrderOutStr }));
             System.Xml.XmlNodeList transactionIdNodeList = xmlMessageDoc.GetElementsByTagName(string.Format("{0}:{1}", new object[] { "upd1", ZALVEROCommsResource.XmlZALVEROOrderNumberStr }));
 
-            // An IList<lineItemDetail> sends TraverseNodes down its order branch.
-            var lineItemDetails = new List<lineItemDetail>() as IList<lineItemDetail>;
+            // A list of lineItemDetail sends TraverseNodes down its order branch.
+            var lineItemDetails = new List<lineItemDetail>();
             TraverseNodes(partOrderNodeList, xmlMessageDoc.NameTable, "upd1", lineItemDetails);
 
             InsertPartOrderingInfoIntoPartsList(orderPartsList, lineItemDetails.ToArray());
@@ -489,7 +489,7 @@ namespace Renrizo.Catalog.EltaNo.Model
         {
             // Text fields are copied as returned; prices pass through GetPrice and the flag
             // through GetByte, so missing values become 0 instead of throwing.
-            var lineItem = new lineItem
+            return new lineItem
             {
                 partNumber = GetValue(node, nspace, ZALVEROCommsResource.XmlPartNumberStr, nsManager),
                 ZALVEROSkuNumber = GetValue(node, nspace, ZALVEROCommsResource.XmlSkuNumberStr, nsManager),
@@ -502,7 +502,6 @@ namespace Renrizo.Catalog.EltaNo.Model
                 corePrice = GetPrice(GetValue(node, nspace, ZALVEROCommsResource.XmlCorePriceStr, nsManager)),
                 flag = GetByte(GetValue(node, nspace, ZALVEROCommsResource.XmlFlagStr, nsManager))
             };
-            return lineItem; 
         }
 
         /// <summary>
@@ -516,7 +515,7 @@ namespace Renrizo.Catalog.EltaNo.Model
         {
             // Prices and the flag are mapped the same way as in GetLineItem, with the shipping
             // plant and the nested core-attribute fields added.
-            var lineItemDetail = new lineItemDetail
+            return new lineItemDetail
             {
                 brandOrManufacturer = GetValue(node, nspace, ZALVEROCommsResource.XmlBrandOrManufacturerStr, nsManager),
                 corePrice = GetPrice(GetValue(node, nspace, ZALVEROCommsResource.XmlCorePriceStr, nsManager)),
@@ -527,8 +526,6 @@ namespace Renrizo.Catalog.EltaNo.Model
                 plantShippedFrom = GetValue(node, nspace, ZALVEROCommsResource.XmlPlantShippedFromStr, nsManager),
                 lineItemCoreAtt = GetLineItemAttribute(nspace, node, nsManager)
             };
-
-            return lineItemDetail;
         }
 
         /// <summary>
@@ -541,7 +538,7 @@ namespace Renrizo.Catalog.EltaNo.Model
             // element.
             var lineItemCoreAttribute = ZALVEROCommsResource.XmlLineItemCoreAttStr + "/" + nspace + ":";
 
-            var lineItemCoreAtt = new lineItemCoreAtt
+            return new lineItemCoreAtt
             {
                 ZALVEROSkuNumber = GetValue(node, nspace, lineItemCoreAttribute + ZALVEROCommsResource.XmlSkuNumberStr, nsManager),
                 lineItemNumber = GetValue(node, nspace, lineItemCoreAttribute + ZALVEROCommsResource.XmlLineItemNumberStr, nsManager),
@@ -549,8 +546,6 @@ namespace Renrizo.Catalog.EltaNo.Model
                 partNumber = GetValue(node, nspace, lineItemCoreAttribute + ZALVEROCommsResource.XmlPartNumberStr, nsManager),
                 qtyRequested = GetValue(node, nspace, lineItemCoreAttribute + ZALVEROCommsResource.XmlQtyRequestedStr, nsManager)
             };
-
-            return lineItemCoreAtt;
         }
 
         /// <summary>

@@ -179,8 +179,7 @@ namespace Renrizo.Catalog.EltaNo.View
         {    
             // Any Selected flag in the state picks the selection brush, otherwise the background
             // brush is used.
-            Brush currentBrush = (cellState & DataGridViewElementStates.Selected) != 0 ? SelectedBrush(cellStyle) : BackColorBrush(cellStyle);
-            return currentBrush;
+            return (cellState & DataGridViewElementStates.Selected) != 0 ? SelectedBrush(cellStyle) : BackColorBrush(cellStyle);
         }
 
         /// <summary>

@@ -140,7 +140,7 @@ namespace Renrizo.Catalog.EltaNo.View
             {
                 btnTransfer.Enabled = value;
                 // Once enabled, Transfer also becomes the form's Enter-key button.
-                if (value == true)
+                if (value)
                 {
                     this.AcceptButton = btnTransfer;
                 }
@@ -610,9 +610,9 @@ namespace Renrizo.Catalog.EltaNo.View
         /// <param name="itemsRemaining">The number of items remaining. We use this to disable the button if the shopping cart is empty.</param>
         public void SetViewButton(int itemsRemaining)
         {
-            // The selected tab index is turned into ViewTypes through its numeric string, so the
-            // enum's numeric values must match the tab order, browser 0 and cart 1.
-            ViewTypes currentView = (ViewTypes)Enum.Parse(typeof(ViewTypes), this.tabControlContainer.SelectedIndex.ToString());
+            // The selected tab index is cast to ViewTypes, so the enum's numeric values must match
+            // the tab order, browser 0 and cart 1.
+            ViewTypes currentView = (ViewTypes)this.tabControlContainer.SelectedIndex;
             switch (currentView)
             {
                 // Leaving the catalog: the cart page is shown and the button offers the way back.
