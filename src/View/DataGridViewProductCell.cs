@@ -29,7 +29,7 @@ namespace Renrizo.Catalog.EltaNo.View
         /// Fonts and text brushes are static, so every cell shares them; standardFont is the bold
         /// form of commentFont at the same size.
         /// </summary>
-        private static readonly Font commentFont = new Font("Ariel", 9);
+        private static readonly Font commentFont = new Font("Arial", 9);
         private static readonly Font standardFont = new Font(commentFont, FontStyle.Bold);
         private static readonly Brush standardBrush = new SolidBrush(Color.Black);
         private static readonly Brush descriptionBrush = new SolidBrush(Color.Blue);
